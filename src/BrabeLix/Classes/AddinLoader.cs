@@ -22,6 +22,32 @@ namespace BrabeLix.Classes
         public _CommandBarButtonEvents_ClickEventHandler MyButton_Click { get; set; }
 
         /// <summary>
+        /// Called by Connect.OnStartupComplete: puts the EvdezaCRM popup and its buttons in the
+        /// host's menu, joins each button to its handler, then sets the buttons from a remembered
+        /// session.
+        /// </summary>
+        public void load()
+        {
+            EvdezaCRMToolBar = addToolBar();
+            signinCommandButton = AddButton(Resources.SignIn, "SignIn", EvdezaCRMToolBar);
+            signoutCommandButton = AddButton(Resources.SignOut, "SignOut", EvdezaCRMToolBar);
+            createTemplateButton = AddButton(Resources.CreateTemplate, "CreateTemplate", EvdezaCRMToolBar);
+            MergeTemplateButton = AddButton(Resources.MergeTemplate, "MergeTemplate", EvdezaCRMToolBar);
+            helpButton = AddButton(Resources.Help, "Help", EvdezaCRMToolBar);
+            aboutButton = AddButton(Resources.About, "About", EvdezaCRMToolBar);
+
+            signinCommandButton.Click += new _CommandBarButtonEvents_ClickEventHandler(signin_Click);
+            signoutCommandButton.Click += new _CommandBarButtonEvents_ClickEventHandler(signoutCommandButton_Click);
+            createTemplateButton.Click += new _CommandBarButtonEvents_ClickEventHandler(createTemplateButton_Click);
+            MergeTemplateButton.Click += new _CommandBarButtonEvents_ClickEventHandler(MergeTemplateButton_Click);
+            helpButton.Click += new _CommandBarButtonEvents_ClickEventHandler(helpButton_Click);
+            aboutButton.Click += new _CommandBarButtonEvents_ClickEventHandler(aboutButton_Click);
+
+            checkSignedIn();
+            refereshToolBar();
+        }
+
+        /// <summary>
         /// to check whether currect session is signed in
         /// </summary>
         /// <returns>boolean true only if user is signed in otherwise false</returns>

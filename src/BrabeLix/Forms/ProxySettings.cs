@@ -161,7 +161,7 @@ namespace BrabeLix.Forms
                      */
                     objReturn = objCrypto.Encrypt(sb.ToString(), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
 
-                    CommonModule.loadAppConf(typeof(CommonModule), "ProxySettings", objReturn);
+                    CommonModule.loadAppConf("ProxySettings", objReturn);
                     CommonModule.setAppConf();
 
 
@@ -171,7 +171,7 @@ namespace BrabeLix.Forms
                     // Stored empty instead of encrypted, so the load check treats it as no proxy.
                     objReturn = "";
 
-                    CommonModule.loadAppConf(typeof(CommonModule), "ProxySettings", objReturn);
+                    CommonModule.loadAppConf("ProxySettings", objReturn);
 
                 }
                 LabelUpdateAlert.ForeColor = Color.Green;

@@ -267,4 +267,86 @@ namespace Microsoft.Office.Core
 	/// </summary>
 	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler")]
 	public delegate void _CommandBarButtonEvents_ClickEventHandler([In][MarshalAs(UnmanagedType.Interface)] CommandBarButton Ctrl, [In][Out] ref bool CancelDefault);
+
+
+	[ComImport]
+	[TypeIdentifier]
+	[Guid("000C0302-0000-0000-C000-000000000046")]
+	public interface CommandBars : _CommandBars
+	{
+	}
+
+
+	[ComImport]
+	[TypeIdentifier]
+	[Guid("000C0300-0000-0000-C000-000000000046")]
+	public interface _IMsoDispObj
+	{
+	}
+
+
+	[ComImport]
+	[TypeIdentifier]
+	[Guid("000C0301-0000-0000-C000-000000000046")]
+	public interface _IMsoOleAccDispObj : IAccessible
+	{
+	}
+
+
+	[ComImport]
+	[TypeIdentifier]
+	[Guid("618736E0-3C3D-11CF-810C-00AA00389B71")]
+	public interface IAccessible
+	{
+	}
+
+
+	/// <summary>
+	/// Caption and Tag share the DispIds of CommandBarPopup's, since both come from
+	/// CommandBarControl. Click is the host's event, raised when the user picks the button.
+	/// </summary>
+	[ComImport]
+	[TypeIdentifier]
+	[Guid("55F88891-7708-11D1-ACEB-006008961DA5")]
+	public interface CommandBarButton : CommandBarControl, _IMsoOleAccDispObj, IAccessible
+	{
+		string Caption
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(1610874883)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(1610874883)]
+			[param: In]
+			[param: MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
+
+		string Tag
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(1610874915)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(1610874915)]
+			[param: In]
+			[param: MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
+
+		MsoButtonStyle Style
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(1610940422)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(1610940422)]
+			[param: In]
+			set;
+		}
+
+		event _CommandBarButtonEvents_ClickEventHandler Click;
+	}
 }
