@@ -319,7 +319,7 @@ class AccessCRM
             Crypt crypt = new Crypt();
             if (!CommonModule.ProxySetting.Equals(""))
             {
-                CommonModule.ProxySetting = crypt.Decrypt(CommonModule.ProxySetting.ToString(), "CRYPT_PASSPHRASE", "CRYPT_SALT", "SHA1", 3, "<init-vector-16>", 256);
+                CommonModule.ProxySetting = crypt.Decrypt(CommonModule.ProxySetting.ToString(), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
                 String[] ProxyArr = CommonModule.ProxySetting.Split('|');
                 if (ProxyArr[0].Equals("True"))
                 {
@@ -331,7 +331,7 @@ class AccessCRM
                     MyProxy = new WebProxy(proxyAddress, Convert.ToInt32(proxyPort));
                     MyProxy.BypassProxyOnLocal = true;
                     MyProxy.Credentials = new NetworkCredential(proxyUser, proxyPassword, proxyDomain);
-                    CommonModule.ProxySetting = crypt.Encrypt(CommonModule.ProxySetting.ToString(), "CRYPT_PASSPHRASE", "CRYPT_SALT", "SHA1", 3, "<init-vector-16>", 256);
+                    CommonModule.ProxySetting = crypt.Encrypt(CommonModule.ProxySetting.ToString(), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
                 }
             }
             else

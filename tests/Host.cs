@@ -70,7 +70,9 @@ namespace BrabeLix.Tests
                     }
                     else
                     {
-                        answer(form);
+                        // Answered from the form's message loop, not from this tick, so that the
+                        // timer goes on ticking (and answering) while the answer runs.
+                        form.BeginInvoke(answer, form);
                     }
                 }
             };

@@ -76,14 +76,14 @@ namespace BrabeLix.Forms
                     Crypt objCrypto = new Crypt();
                     // These arguments must match the Encrypt call in saveButton_Click exactly, or
                     // the stored text cannot be read back.
-                    CommonModule.ProxySetting = objCrypto.Decrypt(CommonModule.ProxySetting, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
+                    string proxySetting = objCrypto.Decrypt(CommonModule.ProxySetting, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
                     char[] charArray;
                     string[] arrayString;
                     charArray = new char[] { '|' };
                     // The saved layout is "True|host|user|password|port|domain|". The trailing '|'
                     // yields an empty seventh element. A value containing '|' shifts every later
                     // field.
-                    arrayString = CommonModule.ProxySetting.Split(charArray);
+                    arrayString = proxySetting.Split(charArray);
 
                     // bool.ToString() writes "True", so only an enabled setting fills the fields.
                     // Indices 1 to 5 follow the append order in saveButton_Click and must change

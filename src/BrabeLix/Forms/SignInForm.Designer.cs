@@ -66,6 +66,7 @@ namespace BrabeLix.Forms
             this.LabelProxySettings.TabIndex = 40;
             this.LabelProxySettings.TabStop = true;
             this.LabelProxySettings.Text = "Proxy Settings";
+            this.LabelProxySettings.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LabelProxySettings_LinkClicked);
             // 
             // ButtonClose
             // 

@@ -132,8 +132,8 @@ namespace BrabeLix.Forms
 
                 logindtls = XMLUtil.AddChild(configDoc, root, "logindtls", "");
 
-                username = crypt.Encrypt(username, "CRYPT_PASSPHRASE", "CRYPT_SALT", "SHA1", 3, "<init-vector-16>", 256);
-                authtoken = crypt.Encrypt(authtoken, "CRYPT_PASSPHRASE", "CRYPT_SALT", "SHA1", 3, "<init-vector-16>", 256);
+                username = crypt.Encrypt(username, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV_PLACEHOLDER16", 256);
+                authtoken = crypt.Encrypt(authtoken, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV_PLACEHOLDER16", 256);
 
 
                 XMLUtil.AddAttrib(configDoc, logindtls, "type", "1");
@@ -147,6 +147,12 @@ namespace BrabeLix.Forms
             {
                 CommonModule.LogTheMessage(e.ToString(), "", "info", "");
             }
+        }
+
+        private void LabelProxySettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            ProxySettings proxySettings = new ProxySettings();
+            proxySettings.ShowDialog();
         }
 
         private void SignInForm_Load(object sender, EventArgs e)
