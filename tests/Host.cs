@@ -30,11 +30,27 @@ namespace BrabeLix.Tests
             {
                 Directory.Delete(ConfigHome, true);
             }
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Close();
+            }
             CommonModule._IsLogin = false;
             CommonModule._EvdezaAccessTicket = null;
             WordHost.Application word = new WordHost.Application();
             Program.Connect(word);
             return word;
+        }
+
+        /// <summary>The last form of that type that is open.</summary>
+        public static T Open<T>() where T : Form
+        {
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+        }
+
+        /// <summary>Clicks a link label as the user does.</summary>
+        public static void Click(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(null) });
         }
 
         public static Popup Menu(WordHost.Application word)

@@ -95,8 +95,7 @@ namespace BrabeLix.Tests
             {
                 if (form is SignInForm)
                 {
-                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(((SignInForm)form).LabelProxySettings, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+                    Host.Click(((SignInForm)form).LabelProxySettings);
                     form.Close();
                 }
                 else
