@@ -36,7 +36,8 @@ namespace WordHost
                 menu.Items.Add(item);
             }
             box.TextChanged += (s, e) => word.Active.Text = box.Text;
-            box.Leave += (s, e) => word.Active.Caret = box.SelectionStart;
+            box.KeyUp += (s, e) => word.Active.Caret = box.SelectionStart;
+            box.MouseUp += (s, e) => word.Active.Caret = box.SelectionStart;
             word.Changed += ShowActive;
             Controls.Add(box);
             Controls.Add(menu);
