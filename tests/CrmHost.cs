@@ -29,14 +29,13 @@ namespace BrabeLix.Tests
         /// <summary>
         /// Signs in through the Sign In dialog as a user would; returns the message boxes shown.
         /// </summary>
-        public static List<string> SignIn(WordHost.Application word, string user, string password, bool remember = false)
+        public static List<string> SignIn(WordHost.Application word, string user, string password)
         {
             return Host.Modal(() => Host.Button(word, BrabeLix.Properties.Resources.SignIn).Execute(), form =>
             {
                 SignInForm signIn = (SignInForm)form;
                 signIn.TxtUsername.Text = user;
                 signIn.txtPassword.Text = password;
-                signIn.checkRemember.Checked = remember;
                 signIn.ButtonSignIn.PerformClick();
                 signIn.Close();
             });

@@ -174,7 +174,11 @@ namespace WordHost
             StringBuilder merged = new StringBuilder();
             foreach (List<string> row in rows.Skip(1))
             {
-                merged.Append(mergeField.Replace(document.Text, m => header.IndexOf(m.Groups[1].Value) < 0 ? "" : row[header.IndexOf(m.Groups[1].Value)]));
+                merged.Append(mergeField.Replace(document.Text, m =>
+                {
+                    int column = header.IndexOf(m.Groups[1].Value);
+                    return column < 0 ? "" : row[column];
+                }));
                 merged.Append("\r\n\f\r\n");
             }
             app.Show(new Document(app) { Text = merged.ToString() });

@@ -1,7 +1,6 @@
 // Stand-in for Word's command bars (Office's menus and toolbars): bars, popups and buttons that
 // keep what the add-in sets on them, so the host window can show them and raise their Click.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
