@@ -63,7 +63,7 @@ namespace BrabeLix.Tests
             Save(form, form.RadioButtonUpload, "Offer", ".docx");
 
             Assert.Equal(new[] { Resources.uploadsuccess }, Host.Modal(() => form.ButtonNext2.PerformClick()));
-            Assert.Equal(word.Active.Text, File.ReadAllText(Path.Combine(Host.ConfigHome, "zohocrm", "officeplugin_temp", "Offer.docx")));
+            Assert.Equal(word.Active.Text, File.ReadAllText(Path.Combine(Host.ConfigHome, CommonModule._LogFolder, "officeplugin_temp", "Offer.docx")));
             Assert.Contains("<templatename>Offer.docx</templatename>", Templates("Leads"));
             Assert.Equal(new[] { Resources.FilenameExist }, Host.Modal(() => form.ButtonNext2.PerformClick()));
 

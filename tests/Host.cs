@@ -19,7 +19,7 @@ namespace BrabeLix.Tests
     {
         public static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "brabelix-tests");
 
-        public static string Settings { get { return Path.Combine(ConfigHome, "zohocrm", "OfficePluginConf.xml"); } }
+        public static string Settings { get { return Path.Combine(ConfigHome, CommonModule._LogFolder, "OfficePluginConf.xml"); } }
 
         /// <summary>A fresh start: no settings file, nobody signed in.</summary>
         public static WordHost.Application Start(bool keepSettings = false)

@@ -53,7 +53,7 @@ namespace BrabeLix.Tests
             form.ButtonNext1.PerformClick();
             MergeForm merge = Host.Open<MergeForm>();
             Assert.StartsWith("Dear { MERGEFIELD Contacts_First_Name }", File.ReadAllText(merge.docToMerge));
-            Assert.Equal(Path.Combine(Host.ConfigHome, "zohocrm", "officeplugin_temp", "Welcome.doc"), new FileInfo(merge.docToMerge).FullName);
+            Assert.Equal(Path.Combine(Host.ConfigHome, CommonModule._LogFolder, "officeplugin_temp", "Welcome.doc"), new FileInfo(merge.docToMerge).FullName);
         }
 
         [Fact]

@@ -65,7 +65,7 @@ namespace BrabeLix.Tests
             Assert.Equal(new[] { "Account", "Contact", "Lead", "Organization", "User", "potential" }, CommonModule.moduleTable.Keys.Cast<string>().OrderBy(k => k, StringComparer.Ordinal));
             Assert.Equal("Contacts", CommonModule.moduleTable["Contact"]);
             XmlDocument fields = new XmlDocument();
-            fields.Load(Path.Combine(Host.ConfigHome, "zohocrm", "officepluginfields.xml"));
+            fields.Load(Path.Combine(Host.ConfigHome, CommonModule._LogFolder, "officepluginfields.xml"));
             Assert.Equal("First Name", fields.SelectSingleNode("//CONTACT/COLUMNNAME").InnerText);
             Assert.Equal("Company Name", fields.SelectSingleNode("//ORGANIZATION/COLUMNNAME").InnerText);
             Assert.Equal(new[] { false, true, true, true, true, true }, Host.Menu(word).Controls.Items.Select(c => c.Enabled));
