@@ -102,8 +102,9 @@ namespace WordHost
         /// <summary>Puts text at the caret and moves the caret past it.</summary>
         public void Insert(string text)
         {
-            Text = Text.Insert(Math.Min(Caret, Text.Length), text);
-            Caret = Math.Min(Caret, Text.Length - text.Length) + text.Length;
+            int at = Math.Min(Caret, Text.Length);
+            Text = Text.Insert(at, text);
+            Caret = at + text.Length;
             app.OnChanged();
         }
     }
