@@ -250,7 +250,7 @@ class AccessCRM
 
           
 
-            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
 
             HttpWebRequest theRequest = (HttpWebRequest)WebRequest.Create(url);
 

@@ -193,9 +193,7 @@ if __name__ == "__main__":
     parser.add_argument("--key", default=os.path.join(HERE, "key.pem"))
     options = parser.parse_args()
     context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-    # The add-in forces TLS 1.0.
-    context.minimum_version = ssl.TLSVersion.TLSv1
-    context.set_ciphers("DEFAULT:@SECLEVEL=0")
+    context.minimum_version = ssl.TLSVersion.TLSv1_2
     context.load_cert_chain(options.cert, options.key)
     server = ThreadingHTTPServer(("127.0.0.1", options.port), Handler)
     server.socket = context.wrap_socket(server.socket, server_side=True)
