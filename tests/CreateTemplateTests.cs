@@ -60,11 +60,11 @@ namespace BrabeLix.Tests
             WordHost.Application word = CrmHost.SignedIn();
             word.Active.Text = "Dear { MERGEFIELD Leads_First_Name },";
             CreateTemplate form = Open(word);
-            Save(form, form.RadioButtonUpload, "Offer", ".docx");
+            Save(form, form.RadioButtonUpload, "Offer & Terms #2", ".docx");
 
             Assert.Equal(new[] { Resources.uploadsuccess }, Host.Modal(() => form.ButtonNext2.PerformClick()));
-            Assert.Equal(word.Active.Text, File.ReadAllText(Path.Combine(Host.ConfigHome, CommonModule._LogFolder, "officeplugin_temp", "Offer.docx")));
-            Assert.Contains("<templatename>Offer.docx</templatename>", Templates("Leads"));
+            Assert.Equal(word.Active.Text, File.ReadAllText(Path.Combine(Host.ConfigHome, CommonModule._LogFolder, "officeplugin_temp", "Offer & Terms #2.docx")));
+            Assert.Contains("<templatename>Offer &amp; Terms #2.docx</templatename>", Templates("Leads"));
             Assert.Equal(new[] { Resources.FilenameExist }, Host.Modal(() => form.ButtonNext2.PerformClick()));
 
             word.Active.Text = new string('x', 7000);

@@ -158,7 +158,7 @@ namespace BrabeLix.Forms
             {
                 dynamic contentname = "theFile";
                 FileInfo fileInfo = new FileInfo(filepath);
-                dynamic url = CommonModule._EvdezaCRMUrl + "MailMerge.do?action=attachFileFromWord&fromclient=yes&MMDescription=" + TextMessage.Text + "&filename=" + fileInfo.Name + "&module=" + CommonModule.selectedModule;
+                dynamic url = CommonModule._EvdezaCRMUrl + "MailMerge.do?action=attachFileFromWord&fromclient=yes&MMDescription=" + Uri.EscapeDataString(TextMessage.Text) + "&filename=" + Uri.EscapeDataString(fileInfo.Name) + "&module=" + CommonModule.selectedModule;
                 dynamic boundary = "---------------------------0123456789012";
                 // The closing delimiter starts with a line break so the file bytes end before
                 // "--boundary--". It is ASCII, while the part header is UTF-8 so that a non-ASCII

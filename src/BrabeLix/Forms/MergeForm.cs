@@ -139,7 +139,7 @@ namespace BrabeLix.Forms
                 // empty.
                 if (!searchstring.Equals(""))
                 {
-                    sbInputxml.Append("&searchString=" + searchstring );
+                    sbInputxml.Append("&searchString=" + Uri.EscapeDataString(searchstring));
                 }
                 else
                 {

@@ -373,7 +373,7 @@ namespace BrabeLix.Forms
 
                 StringBuilder arg = new StringBuilder();
                 arg.Append("&fileId=" + fileid);
-                arg.Append("&fileName=" + filename);
+                arg.Append("&fileName=" + Uri.EscapeDataString(filename));
                 // The empty placeholder added in loadTemplates means this template has no zfs id,
                 // so the parameter is left out.
                 if (!zfsfileid.Equals(""))
