@@ -78,9 +78,18 @@ namespace BrabeLix.Tests
             form.ComboBoxCVList.SelectedItem = "Contacts in Chennai";
             Assert.Equal(17, form.DataGridCVRecords.RowCount);
             Assert.Equal("Chitra Fischer", Records(form.DataGridCVRecords)[0]);
+            form.TextBoxSearch.Text = "r";
+            form.ButtonSearch.PerformClick();
+            Assert.Equal(51, form.DataGridCVRecords.RowCount);
+            form.NavigatorMoveNextItem.PerformClick();
+            Assert.Equal(new[] { "Zoe Nakamura" }, Records(form.DataGridCVRecords));
+            form.NavigatorMovePreviousItem.PerformClick();
+            Assert.Equal("Amelia Fischer", Records(form.DataGridCVRecords)[0]);
+            form.NavigatorMoveNextItem.PerformClick();
             form.TextBoxSearch.Text = "amelia";
             form.ButtonSearch.PerformClick();
             Assert.Equal(new[] { "Amelia Fischer", "Amelia Nakamura" }, Records(form.DataGridCVRecords));
+            Assert.False(form.NavigatorMovePreviousItem.Enabled);
 
             Move(form, 1, 0);
             Move(form, 0);

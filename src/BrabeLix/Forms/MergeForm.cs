@@ -23,6 +23,10 @@ namespace BrabeLix.Forms
         /// 1-based position of the first record on the current page, sent as start_val.
         /// </summary>
         private int startindex = 1;
+        /// <summary>
+        /// The search that the grid shows, kept while paging. Empty means the chosen view.
+        /// </summary>
+        private string currentsearch = "";
         private bool isFormLoad;
         /// <summary>
         /// Path of the document to merge into. Null means the active document.
@@ -114,8 +118,12 @@ namespace BrabeLix.Forms
 
         private void ButtonSearch_Click(object sender, System.EventArgs e)
         {
+            // A new search starts at its first page, and Previous is turned off.
+            startindex = 1;
+            currentsearch = TextBoxSearch.Text;
             // The combo shows names, so the cvid is looked up from cvlist.
-            loadCVRecords(ComboBoxCVList.SelectedItem.ToString(), cvlist[ComboBoxCVList.SelectedItem.ToString()].ToString(), TextBoxSearch.Text);
+            loadCVRecords(ComboBoxCVList.SelectedItem.ToString(), cvlist[ComboBoxCVList.SelectedItem.ToString()].ToString(), currentsearch);
+            NavigatorMovePreviousItem.Enabled = false;
 
         }
 
@@ -135,8 +143,7 @@ namespace BrabeLix.Forms
                 sbInputxml.Append("olAction=GET_RECORDS");
                 sbInputxml.Append("&module=" + CommonModule.selectedModule);
                 sbInputxml.Append("&start_val=" + startindex);
-                // A search string replaces the view, so cvid is sent only when the search box is
-                // empty.
+                // A search string replaces the view, so cvid is sent only when there is no search.
                 if (!searchstring.Equals(""))
                 {
                     sbInputxml.Append("&searchString=" + Uri.EscapeDataString(searchstring));
@@ -212,10 +219,12 @@ namespace BrabeLix.Forms
 
         private void ComboBoxCVList_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // A change of view goes back to the first page, and Previous is turned off below.
+            // A change of view shows the view from its first page, without the search, and
+            // Previous is turned off below.
             if (!isFormLoad)
                 startindex = 1;
             isFormLoad = false;
+            currentsearch = "";
             loadCVRecords(ComboBoxCVList.SelectedItem.ToString(), cvlist[ComboBoxCVList.SelectedItem.ToString()].ToString());
             NavigatorMovePreviousItem.Enabled = false;
         }
@@ -300,7 +309,7 @@ namespace BrabeLix.Forms
         {
             // Steps by the same 51 used as the page size: startindex goes 1, 52, 103, and so on.
             startindex = startindex + 51;
-            loadCVRecords(ComboBoxCVList.SelectedItem.ToString(), cvlist[ComboBoxCVList.SelectedItem.ToString()].ToString());
+            loadCVRecords(ComboBoxCVList.SelectedItem.ToString(), cvlist[ComboBoxCVList.SelectedItem.ToString()].ToString(), currentsearch);
             NavigatorMovePreviousItem.Enabled = true;
 
         }
@@ -308,7 +317,7 @@ namespace BrabeLix.Forms
         private void NavigatorMovePreviousItem_Click(object sender, System.EventArgs e)
         {
             startindex = startindex - 51;
-            loadCVRecords(ComboBoxCVList.SelectedItem.ToString(), cvlist[ComboBoxCVList.SelectedItem.ToString()].ToString(), "", "previous");
+            loadCVRecords(ComboBoxCVList.SelectedItem.ToString(), cvlist[ComboBoxCVList.SelectedItem.ToString()].ToString(), currentsearch, "previous");
             NavigatorMoveNextItem.Enabled = true;
 
             // Previous is turned off once startindex is back at 1, the first page (e.g. 52 - 51 =
