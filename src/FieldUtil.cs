@@ -38,9 +38,11 @@ public class FieldUtil
                 // The action name is built from the key, e.g. "leads" gives "GETLEADSFIELDS".
                 postData.Append("&olAction=GET" + moduleEntry.Key.ToString().ToUpper() + "FIELDS");
                 secondaryResponse = AccessCRM.urlAccess(baseURL.ToString(), postData.ToString(), false);
-                // The response is HTML-decoded before parsing, so an entity-encoded reply still
-                // loads as XML.
-                secondaryResponse = System.Web.HttpUtility.HtmlDecode(secondaryResponse);
+                // An entity-encoded reply is HTML-decoded before parsing, so it still loads as XML.
+                // A reply that is already XML is parsed as it is, so its escaped characters stay
+                // escaped.
+                if (!secondaryResponse.TrimStart().StartsWith("<"))
+                    secondaryResponse = System.Web.HttpUtility.HtmlDecode(secondaryResponse);
                 responseXMLDoc.LoadXml(secondaryResponse);
                 parentNode = XMLUtil.AddChild(appendXmlDoc, root, moduleEntry.Key.ToString().ToUpper(), "");
                 // Copies the children of the response's "zohocrm" element. A response without that

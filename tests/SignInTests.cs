@@ -68,6 +68,7 @@ namespace BrabeLix.Tests
             fields.Load(Path.Combine(Host.ConfigHome, CommonModule._LogFolder, "officepluginfields.xml"));
             Assert.Equal("First Name", fields.SelectSingleNode("//CONTACT/COLUMNNAME").InnerText);
             Assert.Equal("Company Name", fields.SelectSingleNode("//ORGANIZATION/COLUMNNAME").InnerText);
+            Assert.Equal("Terms & Conditions", fields.SelectSingleNode("//ACCOUNT/COLUMNNAME[last()]").InnerText);
             Assert.Equal(new[] { false, true, true, true, true, true }, Host.Menu(word).Controls.Items.Select(c => c.Enabled));
         }
 
