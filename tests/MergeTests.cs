@@ -50,6 +50,10 @@ namespace BrabeLix.Tests
             Assert.Equal(new[] { Resources.SelectTemplate }, Host.Modal(() => form.ButtonNext1.PerformClick()));
 
             form.ListBoxFields.SelectedItem = "Welcome.doc";
+            CommonModule.EvdezaCRMUrl = "localhost:1/crm/";
+            Assert.Single(Host.Modal(() => form.ButtonNext1.PerformClick()));
+            Assert.Empty(System.Windows.Forms.Application.OpenForms.OfType<MergeForm>());
+            CommonModule.setAppConf();
             form.ButtonNext1.PerformClick();
             MergeForm merge = Host.Open<MergeForm>();
             Assert.StartsWith("Dear { MERGEFIELD Contacts_First_Name }", File.ReadAllText(merge.docToMerge));

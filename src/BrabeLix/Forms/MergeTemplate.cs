@@ -347,6 +347,11 @@ namespace BrabeLix.Forms
             if (ListBoxFields.SelectedIndex >= 0)
             {
                 var filepath = downloadTemplate(ListBoxFields.SelectedItem.ToString(), templateIDList[ListBoxFields.SelectedIndex].ToString(), zfsidList[ListBoxFields.SelectedIndex].ToString());
+                // A failed download has been shown already, and this form stays open.
+                if (filepath == null)
+                {
+                    return;
+                }
                 this.Close();
                 MergeForm mergeForm = new MergeForm();
                 mergeForm.docToMerge = filepath;
@@ -360,7 +365,7 @@ namespace BrabeLix.Forms
 
         /// <summary>
         /// Downloads the chosen template into the add-in temp folder under roaming AppData and
-        /// returns its local path.
+        /// returns its local path, or null when the download fails.
         /// </summary>
         public string downloadTemplate(string filename, string fileid, string zfsfileid)
         {
@@ -420,9 +425,9 @@ namespace BrabeLix.Forms
             catch (Exception exc)
             {
                 CommonModule.LogTheMessage(exc.ToString(), "downloadTemplate", "info", "");
+                MessageBox.Show(exc.Message, "Evdeza CRM");
+                filename = null;
             }
-            // On any failure the exception is only logged, and the template name is returned
-            // unchanged rather than as a path.
             return filename;
         }
 
