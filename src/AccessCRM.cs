@@ -323,11 +323,11 @@ class AccessCRM
                 String[] ProxyArr = CommonModule.ProxySetting.Split('|');
                 if (ProxyArr[0].Equals("True"))
                 {
-                    proxyAddress = ProxyArr[1].ToString();
-                    proxyUser = ProxyArr[2].ToString();
-                    proxyPassword = ProxyArr[3].ToString();
-                    proxyPort = ProxyArr[4].ToString();
-                    proxyDomain = ProxyArr[5].ToString();
+                    proxyAddress = Uri.UnescapeDataString(ProxyArr[1].ToString());
+                    proxyUser = Uri.UnescapeDataString(ProxyArr[2].ToString());
+                    proxyPassword = Uri.UnescapeDataString(ProxyArr[3].ToString());
+                    proxyPort = Uri.UnescapeDataString(ProxyArr[4].ToString());
+                    proxyDomain = Uri.UnescapeDataString(ProxyArr[5].ToString());
                     MyProxy = new WebProxy(proxyAddress, Convert.ToInt32(proxyPort));
                     MyProxy.BypassProxyOnLocal = true;
                     MyProxy.Credentials = new NetworkCredential(proxyUser, proxyPassword, proxyDomain);

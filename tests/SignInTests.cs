@@ -117,12 +117,12 @@ namespace BrabeLix.Tests
             ProxySettings reopened = new ProxySettings();
             reopened.Show();
             Assert.True(reopened.CheckBoxEnableProxy.Checked);
-            Assert.Equal(new[] { "proxy.example", "8080", "pat", "pw", "corp" }, new[] { reopened.TextBoxHost.Text, reopened.TextBoxPort.Text, reopened.TextBoxUsername.Text, reopened.TextBoxPassword.Text, reopened.TextDomain.Text });
+            Assert.Equal(new[] { "proxy.example", "8080", "pat", "p|w", "corp" }, new[] { reopened.TextBoxHost.Text, reopened.TextBoxPort.Text, reopened.TextBoxUsername.Text, reopened.TextBoxPassword.Text, reopened.TextDomain.Text });
             reopened.Close();
             AccessCRM.SetProxy();
             Assert.Equal(new Uri("http://proxy.example:8080/"), AccessCRM.MyProxy.Address);
             NetworkCredential credential = (NetworkCredential)AccessCRM.MyProxy.Credentials;
-            Assert.Equal(new[] { "pat", "pw", "corp" }, new[] { credential.UserName, credential.Password, credential.Domain });
+            Assert.Equal(new[] { "pat", "p|w", "corp" }, new[] { credential.UserName, credential.Password, credential.Domain });
 
             SaveProxy(false);
             Host.Start(keepSettings: true);
@@ -138,7 +138,7 @@ namespace BrabeLix.Tests
             form.TextBoxHost.Text = "proxy.example";
             form.TextBoxPort.Text = "8080";
             form.TextBoxUsername.Text = "pat";
-            form.TextBoxPassword.Text = "pw";
+            form.TextBoxPassword.Text = "p|w";
             form.TextDomain.Text = "corp";
             form.saveButton.PerformClick();
         }

@@ -81,8 +81,8 @@ namespace BrabeLix.Forms
                     string[] arrayString;
                     charArray = new char[] { '|' };
                     // The saved layout is "True|host|user|password|port|domain|". The trailing '|'
-                    // yields an empty seventh element. A value containing '|' shifts every later
-                    // field.
+                    // yields an empty seventh element. Each value is saved escaped and unescaped
+                    // here.
                     arrayString = proxySetting.Split(charArray);
 
                     // bool.ToString() writes "True", so only an enabled setting fills the fields.
@@ -91,11 +91,11 @@ namespace BrabeLix.Forms
                     if (arrayString[0].Equals("True"))
                     {
                         CheckBoxEnableProxy.Checked = true;
-                        TextBoxHost.Text = arrayString[1];
-                        TextBoxUsername.Text = arrayString[2];
-                        TextBoxPassword.Text = arrayString[3];
-                        TextBoxPort.Text = arrayString[4];
-                        TextDomain.Text = arrayString[5];
+                        TextBoxHost.Text = Uri.UnescapeDataString(arrayString[1]);
+                        TextBoxUsername.Text = Uri.UnescapeDataString(arrayString[2]);
+                        TextBoxPassword.Text = Uri.UnescapeDataString(arrayString[3]);
+                        TextBoxPort.Text = Uri.UnescapeDataString(arrayString[4]);
+                        TextDomain.Text = Uri.UnescapeDataString(arrayString[5]);
                     }
 
                 }
@@ -150,11 +150,12 @@ namespace BrabeLix.Forms
                 {
                     // Always true inside this branch, so the first field is always "True".
                     sb.Append(CheckBoxEnableProxy.Checked + "|");
-                    sb.Append(TextBoxHost.Text + "|");
-                    sb.Append(TextBoxUsername.Text + "|");
-                    sb.Append(TextBoxPassword.Text + "|");
-                    sb.Append(TextBoxPort.Text + "|");
-                    sb.Append(TextDomain.Text + "|");
+                    // Each value is escaped, so a '|' in it can't be taken for a separator.
+                    sb.Append(Uri.EscapeDataString(TextBoxHost.Text) + "|");
+                    sb.Append(Uri.EscapeDataString(TextBoxUsername.Text) + "|");
+                    sb.Append(Uri.EscapeDataString(TextBoxPassword.Text) + "|");
+                    sb.Append(Uri.EscapeDataString(TextBoxPort.Text) + "|");
+                    sb.Append(Uri.EscapeDataString(TextDomain.Text) + "|");
                     /*
                      * Call the Encrypt() method of the Crypt class to 
                      * Encrypt the data stored in the config file by user
