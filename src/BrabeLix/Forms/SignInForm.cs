@@ -71,7 +71,9 @@ namespace BrabeLix.Forms
             catch (Exception ex)
             {
                 CommonModule.LogTheMessage(ex.ToString(), "ButtonSignIn_Click", "info", "");
-               
+                // A failure after the login flag was set leaves the user signed out, and says so.
+                CommonModule._IsLogin = false;
+                MessageBox.Show(ex.Message, Properties.Resources.EvdezaCRM);
             }
         }
 
