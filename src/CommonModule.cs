@@ -356,6 +356,7 @@ static class CommonModule
             {
                 ProxySetting = "";
             }
+            _res = true;
         }
         catch (Exception ex)
         {
