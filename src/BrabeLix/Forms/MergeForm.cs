@@ -390,7 +390,7 @@ namespace BrabeLix.Forms
                     // open.
                     if (docToMerge != null)
                     {
-                        object doNotSaveChanges = Type.Missing;
+                        object doNotSaveChanges = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
                         object originalFormat = Type.Missing;
                         object routeDocument = System.Reflection.Missing.Value;
 
@@ -406,7 +406,7 @@ namespace BrabeLix.Forms
             catch (Exception f)
             {
                 CommonModule.LogTheMessage(f.ToString());
-
+                MessageBox.Show(f.Message, "EvdezaCRM");
             }
 
 

@@ -44,6 +44,13 @@ namespace Microsoft.Office.Interop.Word
 	}
 
 
+	[TypeIdentifier("00020905-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Word.WdSaveOptions")]
+	public enum WdSaveOptions
+	{
+		wdDoNotSaveChanges = 0
+	}
+
+
 	[ComImport]
 	[TypeIdentifier]
 	[Guid("00020970-0000-0000-C000-000000000046")]
