@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace Microsoft.Office.Interop.Word
 {
 	/// <summary>
-	/// Embedded interop types of the host's Word library. As in Core3.cs, only the members the
+	/// Embedded interop types of the host's Word library. As in Core.cs, only the members the
 	/// add-in calls are declared, and the GUIDs, DispIds and enum values are the host's.
 	/// </summary>
 	[TypeIdentifier("00020905-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Word.WdFieldType")]
