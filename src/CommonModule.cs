@@ -430,7 +430,7 @@ static class CommonModule
     }
     public static string convertUnicode(string sourceStr)
     {
-        dynamic returnValue = "";
+        string returnValue = "";
         try{
            int i = 0;
            // Input is a run of ';'-separated "_#x" hex codes; "_#x41;_#x42;" gives "AB". Parts

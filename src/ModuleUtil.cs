@@ -13,11 +13,11 @@ using System.Text;
 					sbUrl.Append("OfficePluginServlet.do?");
 					StringBuilder xmlparam = new StringBuilder();
 					xmlparam.Append("&olAction=GETMODULES");
-					dynamic objResponse = AccessCRM.urlAccess(sbUrl.ToString(), xmlparam.ToString(), false);
-					dynamic contactModule = XMLUtil.getSingleElementValue(objResponse, "Contacts");
-					dynamic leadModule = XMLUtil.getSingleElementValue(objResponse, "Leads");
-					dynamic accountModule = XMLUtil.getSingleElementValue(objResponse, "Accounts");
-					dynamic potentialModule = XMLUtil.getSingleElementValue(objResponse, "Potentials");
+					string objResponse = AccessCRM.urlAccess(sbUrl.ToString(), xmlparam.ToString(), false);
+					string contactModule = XMLUtil.getSingleElementValue(objResponse, "Contacts");
+					string leadModule = XMLUtil.getSingleElementValue(objResponse, "Leads");
+					string accountModule = XMLUtil.getSingleElementValue(objResponse, "Accounts");
+					string potentialModule = XMLUtil.getSingleElementValue(objResponse, "Potentials");
 			 
 					// An empty element value marks the area as unavailable and it is left out of
 					// the table.

@@ -124,7 +124,7 @@ namespace BrabeLix.Forms
             try
             {
                 xmldoc.Load(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\zohocrm\\"+"officepluginfields.xml");
-                dynamic i = 0;
+                int i = 0;
                 // Modules are looked up by upper-case element name, e.g. "//CONTACT/COLUMNNAME",
                 // in the locally cached field file.
                 tmpNode = xmldoc.SelectNodes("//" + modulename + "/COLUMNNAME");
@@ -150,16 +150,16 @@ namespace BrabeLix.Forms
         }
         private String FileUpload()
         {
-            dynamic responseFromServer = "";
+            string responseFromServer = "";
             // This call is outside the try, so a failure here goes to the caller's handler and not
             // to the log below.
             String filepath = TemplateUtil.SaveTemplate(TextBoxTemplateName.Text, ComboBoxExtn.SelectedItem.ToString());
             try
             {
-                dynamic contentname = "theFile";
+                string contentname = "theFile";
                 FileInfo fileInfo = new FileInfo(filepath);
-                dynamic url = CommonModule._EvdezaCRMUrl + "MailMerge.do?action=attachFileFromWord&fromclient=yes&MMDescription=" + Uri.EscapeDataString(TextMessage.Text) + "&filename=" + Uri.EscapeDataString(fileInfo.Name) + "&module=" + CommonModule.selectedModule;
-                dynamic boundary = "---------------------------0123456789012";
+                string url = CommonModule._EvdezaCRMUrl + "MailMerge.do?action=attachFileFromWord&fromclient=yes&MMDescription=" + Uri.EscapeDataString(TextMessage.Text) + "&filename=" + Uri.EscapeDataString(fileInfo.Name) + "&module=" + CommonModule.selectedModule;
+                string boundary = "---------------------------0123456789012";
                 // The closing delimiter starts with a line break so the file bytes end before
                 // "--boundary--". It is ASCII, while the part header is UTF-8 so that a non-ASCII
                 // file name survives.
@@ -280,7 +280,7 @@ namespace BrabeLix.Forms
             {
                 Microsoft.Office.Interop.Word.Application objApp = null;
                 var sb = new StringBuilder();
-                dynamic selectedindex = null;
+                int selectedindex;
                 // With nothing selected this loop never runs and nothing is inserted.
                 for (selectedindex = 0; selectedindex <= (ListBoxFields.SelectedItems.Count - 1); selectedindex++)
                 {
@@ -336,8 +336,8 @@ namespace BrabeLix.Forms
         {
             try
             {
-                dynamic result = null;
-                dynamic check = true;
+                string result = null;
+                bool check = true;
                 // Descriptions longer than 50 characters stop every option, including merge alone.
                 if (TextMessage.Text.Length > 50)
                 {

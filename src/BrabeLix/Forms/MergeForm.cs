@@ -93,8 +93,8 @@ namespace BrabeLix.Forms
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(cvxml);
                 XmlNodeList nodes = doc.SelectNodes("//CVItems");
-                dynamic i;
-                dynamic cvdisplayname = "";
+                int i;
+                string cvdisplayname = "";
 
                 cvlist = new System.Collections.Hashtable();
                 for (i = 0; i < nodes.Count; i++)
@@ -134,8 +134,8 @@ namespace BrabeLix.Forms
             {
                 System.Xml.XmlDocument doc;
                 System.Xml.XmlNodeList nodes;
-                dynamic i;
-                dynamic contactvid = null;
+                int i;
+                string contactvid = null;
 
                 StringBuilder sbUrlstring = new StringBuilder(CommonModule._EvdezaCRMUrl);
                 sbUrlstring.Append("OfficePluginServlet.do?");
@@ -181,7 +181,7 @@ namespace BrabeLix.Forms
                 doc = new System.Xml.XmlDocument();
                 doc.LoadXml(response);
                 nodes = doc.SelectNodes(tagname);
-                dynamic value;
+                string value;
                 recordid = new ArrayList();
                 // Rows are cleared and then sized to the reply, so the grid shows only the current
                 // page.
@@ -234,8 +234,8 @@ namespace BrabeLix.Forms
             try
             {
                 int i = 0;
-                dynamic cellindex = 0;
-                dynamic mergecount = 0;
+                int cellindex = 0;
+                int mergecount = 0;
 
                 if (DataGridCVRecords.SelectedCells.Count > 0)
                 {
@@ -285,8 +285,8 @@ namespace BrabeLix.Forms
             try
             {
                 int i = 0;
-                dynamic selcount = DataGridMergeRecords.SelectedCells.Count;
-                dynamic cellindex = 0;
+                int selcount = DataGridMergeRecords.SelectedCells.Count;
+                int cellindex = 0;
                 if (selcount > 0)
                 {
                     for (i = DataGridMergeRecords.SelectedCells.Count - 1; i >= 0; i += -1)
@@ -425,7 +425,7 @@ namespace BrabeLix.Forms
             try
             {
 
-                dynamic i = null;
+                int i;
                 StringBuilder ids = new StringBuilder();
                 for (i = 0; i <= selectedRecords.Count - 1; i++)
                 {

@@ -144,7 +144,7 @@ namespace BrabeLix.Forms
             try
             {
                 StringBuilder sb = new StringBuilder();
-                dynamic objReturn = null;
+                string objReturn = null;
                 Crypt objCrypto = new Crypt();
                 if (CheckBoxEnableProxy.Checked)
                 {
