@@ -174,19 +174,19 @@ namespace BrabeLix.Forms
                 sb.Append("; filename=\"" + fileInfo.Name + "\"" + Environment.NewLine);
                 sb.Append("Content-Type: application/octet-stream" + Environment.NewLine + Environment.NewLine);
                 byte[] formitembytes = System.Text.Encoding.UTF8.GetBytes(sb.ToString());
-                HttpWebRequest httpWebRequest3 = (HttpWebRequest)WebRequest.Create(url);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
                 // This branch sends the bare ticket as the Authorization value. Every other build
                 // or IAM host gets the "Evdeza-authtoken " prefix.
                 if (SignInForm.BuildName.Contains("PlatForm") && !CommonModule.EvdezaIAMUrl.Contains("accounts.evdeza.com/"))
                 {
-                    httpWebRequest3.Headers.Add("Authorization", CommonModule._EvdezaAccessTicket);
+                    httpWebRequest.Headers.Add("Authorization", CommonModule._EvdezaAccessTicket);
                 }
                 else
                 {
-                    httpWebRequest3.Headers.Add("Authorization", "Evdeza-authtoken " + CommonModule._EvdezaAccessTicket);
+                    httpWebRequest.Headers.Add("Authorization", "Evdeza-authtoken " + CommonModule._EvdezaAccessTicket);
                 }
-                httpWebRequest3.ContentType = "multipart/form-data; boundary=" + boundary;
-                httpWebRequest3.Method = "POST";
+                httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundary;
+                httpWebRequest.Method = "POST";
                 // Attributes are reset to Normal before opening, and FileShare.ReadWrite lets the
                 // file open even while another handle still has it open for writing.
                 System.IO.File.SetAttributes(fileInfo.FullName, System.IO.FileAttributes.Normal);
@@ -195,25 +195,25 @@ namespace BrabeLix.Forms
                 // header bytes, then the raw file, then the closing boundary. Any extra or missing
                 // write makes the request fail.
                 long length = formitembytes.Length + fileStream.Length + boundarybytes.Length;
-                httpWebRequest3.ContentLength = length;
-                Stream stream = httpWebRequest3.GetRequestStream();
-                stream.Write(formitembytes, 0, formitembytes.Length);                    
+                httpWebRequest.ContentLength = length;
+                Stream requestStream = httpWebRequest.GetRequestStream();
+                requestStream.Write(formitembytes, 0, formitembytes.Length);                    
                 byte[] buffer = new byte[4097];
                 int bytesRead = fileStream.Read(buffer, 0, buffer.Length);
                 while (bytesRead > 0)
                 {
-                    stream.Write(buffer, 0, bytesRead);
+                    requestStream.Write(buffer, 0, bytesRead);
                     bytesRead = fileStream.Read(buffer, 0, buffer.Length);
                 }
-                stream.Write(boundarybytes, 0, boundarybytes.Length);
+                requestStream.Write(boundarybytes, 0, boundarybytes.Length);
                 fileStream.Close();
-                WebResponse webResponse3 = httpWebRequest3.GetResponse();
-                Stream stream2 = webResponse3.GetResponseStream();
-                StreamReader streamReader = new StreamReader(stream2);
+                WebResponse webResponse = httpWebRequest.GetResponse();
+                Stream responseStream = webResponse.GetResponseStream();
+                StreamReader streamReader = new StreamReader(responseStream);
                 responseFromServer = streamReader.ReadToEnd();
                 fileStream.Close();
-                stream.Close();
-                stream2.Close();
+                requestStream.Close();
+                responseStream.Close();
                 streamReader.Close();
             }
             catch (Exception ex)
