@@ -258,7 +258,7 @@ class AccessCRM
             SetProxy();
             if (MyProxy != null)
             {
-                theRequest.Proxy = (IWebProxy)MyProxy;
+                theRequest.Proxy = MyProxy;
             }
             if (isLogin)
             {
@@ -319,19 +319,19 @@ class AccessCRM
             Crypt crypt = new Crypt();
             if (!CommonModule.ProxySetting.Equals(""))
             {
-                CommonModule.ProxySetting = crypt.Decrypt(CommonModule.ProxySetting.ToString(), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
+                CommonModule.ProxySetting = crypt.Decrypt(CommonModule.ProxySetting, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
                 String[] ProxyArr = CommonModule.ProxySetting.Split('|');
                 if (ProxyArr[0].Equals("True"))
                 {
-                    proxyAddress = Uri.UnescapeDataString(ProxyArr[1].ToString());
-                    proxyUser = Uri.UnescapeDataString(ProxyArr[2].ToString());
-                    proxyPassword = Uri.UnescapeDataString(ProxyArr[3].ToString());
-                    proxyPort = Uri.UnescapeDataString(ProxyArr[4].ToString());
-                    proxyDomain = Uri.UnescapeDataString(ProxyArr[5].ToString());
+                    proxyAddress = Uri.UnescapeDataString(ProxyArr[1]);
+                    proxyUser = Uri.UnescapeDataString(ProxyArr[2]);
+                    proxyPassword = Uri.UnescapeDataString(ProxyArr[3]);
+                    proxyPort = Uri.UnescapeDataString(ProxyArr[4]);
+                    proxyDomain = Uri.UnescapeDataString(ProxyArr[5]);
                     MyProxy = new WebProxy(proxyAddress, Convert.ToInt32(proxyPort));
                     MyProxy.BypassProxyOnLocal = true;
                     MyProxy.Credentials = new NetworkCredential(proxyUser, proxyPassword, proxyDomain);
-                    CommonModule.ProxySetting = crypt.Encrypt(CommonModule.ProxySetting.ToString(), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
+                    CommonModule.ProxySetting = crypt.Encrypt(CommonModule.ProxySetting, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 3, "IV16_PLACEHOLDER", 256);
                 }
             }
             else

@@ -206,7 +206,7 @@ static class CommonModule
             string[] array = returnValueText.Split('#');
             // A reply with fewer than two fields throws here, the method returns false and userid
             // keeps its old value.
-            userid = (array[1]);   
+            userid = array[1];   
         }
         catch (Exception ex)
         {
@@ -460,14 +460,12 @@ static class CommonModule
         {
             // Hashtable order is not defined, so the list order can change between runs.
             ICollection icColl = moduleTable.Values;
-            string str1 = null;
             foreach (string value in icColl)
             {
-                str1 = value;
                 // Empty names and the Users and Organization modules are never offered.
-                if (!str1.Equals("") & (!str1.Equals("Users") & !str1.Equals("Organization")))
+                if (!value.Equals("") & (!value.Equals("Users") & !value.Equals("Organization")))
                 {
-                    combo.Items.Add(str1);
+                    combo.Items.Add(value);
                 }
 
             }

@@ -264,7 +264,7 @@ namespace BrabeLix.Forms
                     {
                         Application.DoEvents();
                         DataGridMergeRecords.RowCount = DataGridMergeRecords.RowCount + 1;
-                        string[] strparts = cv.Value.ToString().Split('~');
+                        string[] strparts = cv.Value.Split('~');
                         DataGridMergeRecords.Rows[mergecount].Cells[0].Value = strparts[0];
                         DataGridMergeRecords.Rows[mergecount].Cells[1].Value = strparts[1];
 
@@ -337,7 +337,6 @@ namespace BrabeLix.Forms
                 if (selectedRecords.Count > 0)
                 {
                     ButtonMerge.Enabled = true;
-                    StringBuilder sbrocordid = new StringBuilder();
                     Microsoft.Office.Interop.Word.Application appWord;
                     Microsoft.Office.Interop.Word.MailMerge mailMerge = null;
                     Microsoft.Office.Interop.Word.Document doc = null;
@@ -377,8 +376,7 @@ namespace BrabeLix.Forms
                     object confirmConversionsVal = true;
                     object readOnlyVal = false;
 
-                    string linkToSource = filepath;
-                    mailMerge.OpenDataSource(linkToSource, ref missingType, ref missingType, ref confirmConversionsVal, ref readOnlyVal, ref missingType, ref missingType, ref missingType, ref missingType, 
+                    mailMerge.OpenDataSource(filepath, ref missingType, ref missingType, ref confirmConversionsVal, ref readOnlyVal, ref missingType, ref missingType, ref missingType, ref missingType, 
                          ref missingType, ref missingType, ref missingType, ref missingType,ref missingType, ref missingType);
                     
                     object unused = Type.Missing;
