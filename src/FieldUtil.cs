@@ -52,7 +52,7 @@ public class FieldUtil
             }
             // Save runs only after every module loaded, so the cache is written whole or not at
             // all.
-            appendXmlDoc.Save(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)+"\\zohocrm\\officepluginfields.xml");
+            appendXmlDoc.Save(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)+"\\" + CommonModule._LogFolder + "\\officepluginfields.xml");
 
             
         }

@@ -123,7 +123,7 @@ namespace BrabeLix.Forms
             XmlNodeList tmpNode = null;
             try
             {
-                xmldoc.Load(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\zohocrm\\"+"officepluginfields.xml");
+                xmldoc.Load(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + CommonModule._LogFolder + "\\officepluginfields.xml");
                 int i = 0;
                 // Modules are looked up by upper-case element name, e.g. "//CONTACT/COLUMNNAME",
                 // in the locally cached field file.

@@ -371,7 +371,7 @@ namespace BrabeLix.Forms
                     mailMerge.MainDocumentType = Microsoft.Office.Interop.Word.WdMailMergeMainDocType.wdNotAMergeDocument;
                     // Fixed location of the downloaded CSV under the roaming application-data
                     // folder.
-                    String filepath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\zohocrm\\officeplugin_temp\\DataSrc.csv";
+                    String filepath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + CommonModule._LogFolder + "\\officeplugin_temp\\DataSrc.csv";
                     object missingType = Type.Missing;
                     object confirmConversionsVal = true;
                     object readOnlyVal = false;

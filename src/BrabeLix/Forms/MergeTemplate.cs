@@ -400,7 +400,7 @@ namespace BrabeLix.Forms
                 }
 
                 // CreateDirectory also creates any missing parent folders.
-                String folderpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\zohocrm\\officeplugin_temp";
+                String folderpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + CommonModule._LogFolder + "\\officeplugin_temp";
 
                 if (!Directory.Exists(folderpath))
                 {

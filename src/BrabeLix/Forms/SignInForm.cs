@@ -122,7 +122,7 @@ namespace BrabeLix.Forms
                 XmlElement root = null;
                 XmlNode logindtls = null;
 
-                String configFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\zohocrm\OfficePluginConf.xml";
+                String configFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" + CommonModule._LogFolder + @"\OfficePluginConf.xml";
 
                 configDoc.Load(configFilePath);
                 root = configDoc.DocumentElement;
